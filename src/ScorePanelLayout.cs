@@ -1,0 +1,25 @@
+using System;
+
+/// <summary>
+/// Places the score panel texture once collision.memscore is true.
+/// </summary>
+[Serializable]
+public class ScorePanelLayout : UnityEngine.MonoBehaviour
+{
+    UnityEngine.GUITexture myGUITexture;
+	  public void Start()
+	{
+		myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+	}
+  
+  	/// <summary>
+  	/// The inset is recomputed every physics step while memscore holds, so it follows screen size
+  	/// changes.
+  	/// </summary>
+  	public void FixedUpdate()
+	{   	
+	bool testscore = true; 
+    if(collision.memscore == testscore)
+    myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width - (UnityEngine.Screen.width / (0.84f)), UnityEngine.Screen.height - (UnityEngine.Screen.height / (0.65f)), UnityEngine.Screen.width / 2.3f, UnityEngine.Screen.height / 1.3f);	
+    }
+}

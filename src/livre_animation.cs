@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class livre_animation : MonoBehaviour {
+
+	void Update () {
+	
+		// Looping is reapplied every frame, and the clip must be named livre_animation.
+		AnimationState idle = animation["livre_animation"];
+		idle.wrapMode = WrapMode.Loop;
+	}
+}
