@@ -19,6 +19,11 @@ public class CameraCollision : MonoBehaviour
     {  
     	Vector3 desiredCameraPos = transform.parent.TransformPoint(dollyDir * maxDistance);
         RaycastHit hit;
-          
+        // An obstacle between the parent and the camera brings the camera in, just short of it.
+        if (Physics.Linecast(transform.parent.position, desiredCameraPos, out hit))
+            distance = hit.distance * 0.9f;
+        else
+            distance = maxDistance;
+        transform.localPosition = Vector3.Lerp(transform.localPosition, dollyDir * distance, Time.deltaTime * smooth);
 	}
 }

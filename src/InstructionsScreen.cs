@@ -264,9 +264,8 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
                 t /= inertiaDuration;
                 float frameVelocity = UnityEngine.Mathf.Lerp(scrollVelocity, 0, t);
                 scrollPosition.y += frameVelocity * UnityEngine.Time.deltaTime;
-                // t is already divided by inertiaDuration, so this stop is reached at 0.25 s; Lerp
-                // has not reached zero then, and the coast ends before full stop.
-                if (t >= inertiaDuration)
+                // t is already a fraction, so the coast ends when the Lerp reaches zero speed.
+                if (t >= 1)
                     scrollVelocity = 0;
             }
             return;
@@ -393,9 +392,9 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
 
         // Account for row size
         int index = (int)(invertedY / rowSize.y);
-        // Only the upper end is clamped, so numRows itself can be returned; touches above the list
-        // give negative values.
-        index = UnityEngine.Mathf.Min(index,numRows);
+        // Only the upper end is clamped, to the last row; touches above the list give negative
+        // values.
+        index = UnityEngine.Mathf.Min(index,numRows - 1);
         return index;
     }
 }
