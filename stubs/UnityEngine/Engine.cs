@@ -62,7 +62,7 @@ namespace UnityEngine
                     if (!script.started)
                     {
                         script.started = true;
-                        if (Send(script, "Start") is IEnumerator routine) StartCoroutine(routine);
+                        if (Send(script, "Start") is IEnumerator routine) Advance(routine);
                     }
                     Send(script, message);
                 }
@@ -76,10 +76,8 @@ namespace UnityEngine
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
-        /// <summary>Runs the routine at once up to its first yield, as Unity does.</summary>
-        internal static void StartCoroutine(IEnumerator routine) => Advance(routine);
-
-        static void Advance(IEnumerator routine)
+        /// <summary>Runs the routine up to its next yield: at once when it starts, as Unity does.</summary>
+        internal static void Advance(IEnumerator routine)
         {
             if (!routine.MoveNext()) return;
             float wait = routine.Current is WaitForSeconds w ? w.seconds : 0;

@@ -72,8 +72,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(System.Math.PI / 180), Rad2Deg = 1 / Deg2Rad;
         public static float Asin(float f) => (float)System.Math.Asin(f);
         public static float Atan2(float y, float x) => (float)System.Math.Atan2(y, x);
-        public static float Sin(float f) => (float)System.Math.Sin(f);
-        public static float Min(float a, float b) => System.Math.Min(a, b);
         public static int Min(int a, int b) => System.Math.Min(a, b);
         public static float Clamp(float v, float min, float max) => System.Math.Clamp(v, min, max);
         public static float Clamp01(float v) => Clamp(v, 0, 1);

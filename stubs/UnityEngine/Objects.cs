@@ -66,17 +66,29 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Advance(routine);
         public static void print(object message) => Debug.Log(message);
     }
 
     /// <summary>Position, rotation and scale, each local to the parent when there is one.</summary>
     public class Transform : Component
     {
-        public Transform parent;
+        Transform parentTransform;
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
+
+        /// <summary>A new parent keeps this object's world position and rotation, as in Unity.</summary>
+        public Transform parent
+        {
+            get => parentTransform;
+            set
+            {
+                (Vector3 worldPosition, Quaternion worldRotation) = (position, rotation);
+                parentTransform = value;
+                (position, rotation) = (worldPosition, worldRotation);
+            }
+        }
 
         public Vector3 TransformPoint(Vector3 p)
         {
