@@ -73,8 +73,8 @@ public class UIContinuousButton : MonoBehaviour
     {
         get
         {
-            float width = imageSize * scale.x, height = imageSize * scale.y;
-            return centered ? new Rect(position.x - width / 2, position.y - height / 2, width, height) : new Rect(position.x, position.y, width, height);
+            float width = imageSize * scale.x, height = imageSize * scale.y, anchor = centered ? 0.5f : 0;
+            return new Rect(position.x - width * anchor, position.y - height * anchor, width, height);
         }
     }
 
