@@ -35,7 +35,7 @@ static class Program
         for (int frame = 0; frame <= 25 / Engine.frameTime; frame++)
         {
             // The bus leaves at 1 s; Reouven reaches the boat at 21 s and the player presses N at 22 s.
-            courbe.activebus = frame == 50;
+            courbe.activebus = frame >= 50;
             if (frame == 1050) boat.SendMessage("OnTriggerEnter", reouven);
             if (frame == 1100) Input.Press(KeyCode.N);
             Engine.Step();

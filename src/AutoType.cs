@@ -45,8 +45,8 @@ public Material materialI4;
 	void FixedUpdate()
 	{
 		
-     // A new Text coroutine starts every physics step, and act allows the first message to start
-     // only once.
+     // A new Text coroutine starts every physics step; act lets the first message start only once,
+     // and intDialog the second.
      StartCoroutine(Text());
 	}
 	
@@ -87,9 +87,9 @@ public Material materialI4;
     		act =true;
        	}
       
-           if(courbe.activebus ==k && act == k) 
+           if(courbe.activebus ==k && act == k && intDialog == 0) 
     	{
-    			
+    		intDialog = 1;
           yield return new WaitForSeconds (6);
             if(MainMenu.newlangue==0){
        		word = "Collect scrolls \n to accumulate tips.";

@@ -21,7 +21,7 @@ public class CollisionScript : MonoBehaviour
      apparait.enabled = false;
     }
    
-     void FixedUpdate() 
+     void Update() 
     {
     	   	bool k =true;
         // N acts only while the prompt is shown. It sets barque_controller.script and hides the

@@ -24,7 +24,7 @@ public class Collision_boite : MonoBehaviour
      apparait.enabled = true;
     }
    
-     void FixedUpdate() 
+     void Update() 
     {
 		// Pressing B turns this collider into a trigger.
 		if (Input.GetKeyDown (KeyCode.B))

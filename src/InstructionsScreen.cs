@@ -356,7 +356,7 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
             // Make the currently selected row use a special style.
             if (i == selected)
             {
-                result = UnityEngine.GUI.Button(rowRect, text, mystyle);
+                result = UnityEngine.GUI.Button(rowRect, text, rowSelectedStyle);
             }
             else
             {
@@ -385,7 +385,7 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
         // Account for current scroll position
         invertedY += scrollPosition.y;
         // Account for window position and size
-        invertedY -= windowMargin.y;
+        invertedY -= UnityEngine.Screen.height/10;
         
         // Account for list size within GUI.Window
         invertedY -= listMargin.y;

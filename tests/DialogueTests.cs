@@ -20,7 +20,6 @@ public class DialogueTests : SceneTest
     {
         courbe.activebus = true;
         Engine.Step();
-        courbe.activebus = false;
     }
 
     [Fact]
@@ -51,6 +50,8 @@ public class DialogueTests : SceneTest
         Assert.EndsWith("to accumulate tips.", label.text);
         Engine.Run(3.2f);
         Assert.Equal("", label.text);
+        Engine.Run(10);
+        Assert.Equal(("", 23 + 37), (label.text, typer.audio.played.Count));
     }
 
     [Fact]
