@@ -70,9 +70,8 @@ public Material materialI4;
     	
     IEnumerator Text()
     {
-    bool k = true;
     
-    		if(courbe.activebus ==k && act == false)
+    		if(courbe.activebus && act == false)
     	{
 		// Language 0 is English, and any other value is French.
 		if(MainMenu.newlangue==0){
@@ -87,7 +86,7 @@ public Material materialI4;
     		act =true;
        	}
       
-           if(courbe.activebus ==k && act == k && intDialog == 0) 
+           if(courbe.activebus && act && intDialog == 0) 
     	{
     		intDialog = 1;
           yield return new WaitForSeconds (6);

@@ -23,10 +23,9 @@ public class CollisionScript : MonoBehaviour
    
      void Update() 
     {
-    	   	bool k =true;
         // N acts only while the prompt is shown. It sets barque_controller.script and hides the
         // prompt.
-        if (Input.GetKeyDown (KeyCode.N)&& apparait.enabled == k){
+        if (Input.GetKeyDown (KeyCode.N)&& apparait.enabled){
         print(barque_controller.script);
         barque_controller.script =true;
 		apparait.enabled = false;

@@ -23,8 +23,7 @@ public class ConnectScript: MonoBehaviour
    
     void  Update()
     {    
-    	bool k =true;
-    	if (csScript.multi ==k)
+    	if (csScript.multi)
         {
         	// The score is reset before the level loads.
         	score.newScore =0;

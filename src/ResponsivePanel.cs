@@ -51,8 +51,7 @@ public class ResponsivePanel : UnityEngine.MonoBehaviour
   	// Update is called once per frame
     public void Update()
     {
-        bool testscore = true;
-        if (collision.memscore == testscore)
+        if (collision.memscore)
         {
             // Bigger divisors give smaller values: x is width/val and the size is width/svalv by
             // height/svalh; valh below 1 makes y negative, e.g. with 0.7 y is about -0.43 times

@@ -10,7 +10,6 @@ public class Smoothfolow2 : MonoBehaviour {
 	public float rotationDamping = 10.0f;
 
  void Update () {
- 			bool k =true;
  		
 		// The point is height above and distance behind in the target's space, so it turns with
 		// the target.
@@ -21,7 +20,7 @@ public class Smoothfolow2 : MonoBehaviour {
 		transform.position = Vector3.Lerp (transform.position, wantedPosition, Time.deltaTime * damping);
 			
 			// Rotation catches up faster while Perso.changeanim is true.
-			if(Perso.changeanim ==k)
+			if(Perso.changeanim)
 			{
 				
 			rotationDamping = 90.0f;

@@ -42,15 +42,14 @@ static  public bool cameraactiveintro ;
 	/// </summary>
 	void Update () {
 		
-		bool k =true;
-		if(cameraactiveintro ==k)
+		if(cameraactiveintro)
 		{
 			// While the intro flag holds, a new Bugdebut starts every frame, and each clears the
 			// flag after 5 seconds.
 			StartCoroutine (Bugdebut());
 		}
 		
-		else if(cameraactive == k)           
+		else if(cameraactive)           
 		{
 			camera1.enabled = false;
 		camera2.enabled = true;
@@ -61,21 +60,21 @@ static  public bool cameraactiveintro ;
 		transform.eulerAngles = new Vector3(38.87093f,70.01744f,7.06929f);
 		
 		}
-		else if(cameraactive1 ==k)           
+		else if(cameraactive1)           
 		{
 		transform.position = new Vector3(-37.81409f,0.324452f,9.003217f);
 		transform.eulerAngles = new Vector3(38.49405f,90.25647f,7.642349f);
 		camera1.enabled = false;
 		camera2.enabled = true;
 		}
-		else if(cameraactive2 ==k)           
+		else if(cameraactive2)           
 		{
 		transform.position = new Vector3(1.1f,10.9f,59.68f);
 		transform.eulerAngles = new Vector3(50.61018f,59.56392f,4.335861f);
 		camera1.enabled = false;
 		camera2.enabled = true;
 		}
-		else if(cameraactive3 ==k)           
+		else if(cameraactive3)           
 		{
 		transform.position = new Vector3(24.3f,7f,47.62f);
 		transform.eulerAngles = new Vector3(50.61018f,183.3f,-0.000002926964f);
@@ -83,7 +82,7 @@ static  public bool cameraactiveintro ;
 		camera2.enabled = true;
 		
 		}
-		else if(cameraactive4 ==k)           
+		else if(cameraactive4)           
 		{
 		transform.position = new Vector3(39.09983f,-3.065872f,96.07253f);
 		transform.eulerAngles = new Vector3(20.86508f,0,0);
@@ -91,7 +90,7 @@ static  public bool cameraactiveintro ;
 		camera2.enabled = true;
 		
 		}
-		else if(cameraactivestade == k)
+		else if(cameraactivestade)
 		{
 		
 		transform.position = new Vector3(50.36256f,2.157439f,50.83094f);
@@ -100,7 +99,7 @@ static  public bool cameraactiveintro ;
 		camera2.enabled =true;
 		
 		}
-		else if(cameraactivebus == k)
+		else if(cameraactivebus)
 		{
 		
 			transform.position = new Vector3(-63.71596f,-0.8210453f,43.87386f);

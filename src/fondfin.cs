@@ -27,8 +27,7 @@ public class fondfin : UnityEngine.MonoBehaviour
 	public void OnGUI()
 
 	{
-		bool test = true;
-		if (demo == test) 
+		if (demo) 
 		
 		{
 
@@ -36,19 +35,19 @@ public class fondfin : UnityEngine.MonoBehaviour
 						// OnGUI runs several times a frame, so a new coroutine starts each call;
 						// slide1 becomes true about 0.5 s after the first call.
 						StartCoroutine (SLIDE1M ());
-				if (slide1 == test) 
+				if (slide1) 
 				{
 					UnityEngine.GUI.DrawTexture (new UnityEngine.Rect (UnityEngine.Screen.width / 6, UnityEngine.Screen.height / 0.999999f - UnityEngine.Screen.height, UnityEngine.Screen.width/1.5f, UnityEngine.Screen.height / 3), texture [1]);
 					StartCoroutine(SLIDE2M());
 					
-					if(slide2 == test)
+					if(slide2)
 					{
 	UnityEngine.GUI.DrawTexture (new UnityEngine.Rect (UnityEngine.Screen.width / 0.86f - UnityEngine.Screen.width, UnityEngine.Screen.height / 0.76f - UnityEngine.Screen.height, UnityEngine.Screen.width/1.5f, UnityEngine.Screen.height / 3), texture [2]);
 	StartCoroutine(SLIDE3M());
 					}
 				// Only checked while slide1 is true, so slide 3 never shows before slide 1; the
 				// texture array needs at least four entries.
-				if(slide3 == test)	UnityEngine.GUI.DrawTexture (new UnityEngine.Rect (UnityEngine.Screen.width / 0.96f - UnityEngine.Screen.width, UnityEngine.Screen.height / 0.6f - UnityEngine.Screen.height, UnityEngine.Screen.width/1.1f, UnityEngine.Screen.height / 3), texture [3]);
+				if(slide3)	UnityEngine.GUI.DrawTexture (new UnityEngine.Rect (UnityEngine.Screen.width / 0.96f - UnityEngine.Screen.width, UnityEngine.Screen.height / 0.6f - UnityEngine.Screen.height, UnityEngine.Screen.width/1.1f, UnityEngine.Screen.height / 3), texture [3]);
 				}
 						
 				}

@@ -47,7 +47,6 @@ public class parchemin_animation : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		bool k= true;
 		text1.text = parchemin.ToString();
 		float dist = Vector3.Distance(Observer.position,item.position);
 		// The scroll spins at 90 degrees per second while the observer is closer than 10 units.
@@ -55,7 +54,7 @@ public class parchemin_animation : MonoBehaviour
 		transform.Rotate(0, -90 *Time.deltaTime, 0);
 	
 		// ScrollIndex must be a valid index into PosParchemin whenever this flag is set.
-		if(suprtableau==k)
+		if(suprtableau)
         {
         		transform.position= PosParchemin[ScrollIndex];
 	            suprtableau =false;
@@ -63,12 +62,12 @@ public class parchemin_animation : MonoBehaviour
         }
         
      	// Each flag is a one-shot request: it adds or subtracts sup once, then clears itself.
-     	if(ajoutparchemin ==k)
+     	if(ajoutparchemin)
      	{
 			parchemin +=sup;
 			ajoutparchemin=false;
 		}
-		if(moinparchemin ==k)
+		if(moinparchemin)
      	{
 			parchemin -=sup;
 			moinparchemin=false;
@@ -77,11 +76,10 @@ public class parchemin_animation : MonoBehaviour
 	
 	void OnGUI()
 		{	
-			bool k =true;
 					
 			// The count is drawn only while collision.memscore is true, with one Rect for widths
 			// below 800.
-			if(collision.memscore==k){
+			if(collision.memscore){
 		guiText.text= ""+parchemin;
 		if(Screen.width<800)
 		GUI.Label(new Rect(Screen.width/1.85f,Screen.height/1.51f,Screen.width/2,Screen.height/3),guiText.text, style );

@@ -37,9 +37,8 @@ public class scale : MonoBehaviour {
 	/// object scales back over 0.3 seconds.
 	/// </summary>
 	void FixedUpdate () {
-		bool k =true;
 		
-		if(appui ==k)
+		if(appui)
 		StartFollowPath();
 		
 		else if(appui ==false)
