@@ -4,7 +4,7 @@ using UnityEngine;
 public class ConnectScript: MonoBehaviour
 
 {    
-    private pause csScript;
+    private pause pauseMenu;
     public string levelToLoad;
     public Texture cursorImage;
     
@@ -12,7 +12,7 @@ public class ConnectScript: MonoBehaviour
     {
         // A pause component must be on the same object, since its multi and val fields drive
         // loading and the cursor.
-        csScript= (pause)GetComponent("pause");
+        pauseMenu= GetComponent<pause>();
         Screen.showCursor = false;
     }
    
@@ -23,7 +23,7 @@ public class ConnectScript: MonoBehaviour
    
     void  Update()
     {    
-    	if (csScript.multi)
+    	if (pauseMenu.multi)
         {
         	// The score is reset before the level loads.
         	score.newScore =0;
@@ -33,7 +33,7 @@ public class ConnectScript: MonoBehaviour
 
 	void OnGUI()
 	{
-        if(csScript.val==1)
+        if(pauseMenu.val==1)
         {
             Vector3 cursorPos= Input.mousePosition;
             // GUI y runs downward, so mouse y is flipped against the screen height.

@@ -176,7 +176,7 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
         }
 
         valeur = 0;
-        myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+        myGUITexture = gameObject.GetComponent<UnityEngine.GUITexture>();
 	    // A full-screen inset whose x and y are minus half the screen, e.g. 800x480 gives (-400,
 	    // -240, 800, 480), which centres the texture on its transform position.
 	    myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height, UnityEngine.Screen.width, UnityEngine.Screen.height);

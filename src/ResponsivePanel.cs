@@ -14,7 +14,7 @@ public class ResponsivePanel : UnityEngine.MonoBehaviour
     UnityEngine.GUITexture myGUITexture;
     public void Start()
     {
-        myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+        myGUITexture = gameObject.GetComponent<UnityEngine.GUITexture>();
 
         // Divisors are picked per screen: width up to 480, exactly 960x640, widths 1136 to 1137,
         // and a fallback that matches the first set.

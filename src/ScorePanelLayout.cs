@@ -9,7 +9,7 @@ public class ScorePanelLayout : UnityEngine.MonoBehaviour
     UnityEngine.GUITexture myGUITexture;
 	  public void Start()
 	{
-		myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+		myGUITexture = gameObject.GetComponent<UnityEngine.GUITexture>();
 	}
   
   	/// <summary>

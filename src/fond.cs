@@ -6,7 +6,7 @@ public class fond : UnityEngine.MonoBehaviour
 	UnityEngine.GUITexture myGUITexture;
 	  public void Start()
 	{
-	    myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+	    myGUITexture = gameObject.GetComponent<UnityEngine.GUITexture>();
 
 	    // Full-screen inset moved by fixed screen fractions, e.g. on 800x480 x is about -377 and y
 	    // about -40.

@@ -20,7 +20,7 @@ public class fondfin : UnityEngine.MonoBehaviour
     public UnityEngine.Texture2D [] texture;
 	  public void Start()
 	{
-		myGUITexture = gameObject.GetComponent("GUITexture") as UnityEngine.GUITexture;
+		myGUITexture = gameObject.GetComponent<UnityEngine.GUITexture>();
 		myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height, UnityEngine.Screen.width, UnityEngine.Screen.height);
 	}
 

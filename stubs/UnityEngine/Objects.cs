@@ -37,7 +37,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 
         /// <summary>Calls the named method on every script of this object, as Unity does for
         /// OnTriggerEnter and OnTriggerExit.</summary>
@@ -55,7 +54,6 @@ namespace UnityEngine
         public AudioSource audio => GetComponent<AudioSource>();
         public Animation animation => GetComponent<Animation>();
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
     }
 
     public class Behaviour : Component
