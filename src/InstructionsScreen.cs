@@ -235,7 +235,7 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
      public void OnGUI()
     {
         // Title starts at 40% of the screen width and a tenth of its height.
-        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / (2.5f), UnityEngine.Screen.height / 10, UnityEngine.Screen.width, UnityEngine.Screen.height), "Instructions", styletitre);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2.5f, UnityEngine.Screen.height / 10, UnityEngine.Screen.width, UnityEngine.Screen.height), "Instructions", styletitre);
         // The skin must be set before GUI.Window so the window and its scroll bars use it.
         UnityEngine.GUI.skin = optionsSkin;
         // Top is fixed at a tenth of the screen height while the height is reduced by twice

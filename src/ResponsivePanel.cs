@@ -56,7 +56,7 @@ public class ResponsivePanel : UnityEngine.MonoBehaviour
             // Bigger divisors give smaller values: x is width/val and the size is width/svalv by
             // height/svalh; valh below 1 makes y negative, e.g. with 0.7 y is about -0.43 times
             // the height.
-            myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width / val, UnityEngine.Screen.height - (UnityEngine.Screen.height / (valh)), UnityEngine.Screen.width / svalv, UnityEngine.Screen.height / svalh);
+            myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width / val, UnityEngine.Screen.height - (UnityEngine.Screen.height / valh), UnityEngine.Screen.width / svalv, UnityEngine.Screen.height / svalh);
             // The texture is only enabled here, so it stays as set in the scene until memscore is
             // true.
             myGUITexture.enabled = true;

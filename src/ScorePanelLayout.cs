@@ -19,6 +19,6 @@ public class ScorePanelLayout : UnityEngine.MonoBehaviour
   	public void FixedUpdate()
 	{   	
     if(collision.memscore)
-    myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width - (UnityEngine.Screen.width / (0.84f)), UnityEngine.Screen.height - (UnityEngine.Screen.height / (0.65f)), UnityEngine.Screen.width / 2.3f, UnityEngine.Screen.height / 1.3f);	
+    myGUITexture.pixelInset = new UnityEngine.Rect(UnityEngine.Screen.width - (UnityEngine.Screen.width / 0.84f), UnityEngine.Screen.height - (UnityEngine.Screen.height / 0.65f), UnityEngine.Screen.width / 2.3f, UnityEngine.Screen.height / 1.3f);	
     }
 }

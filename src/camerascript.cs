@@ -27,11 +27,9 @@ static  public bool cameraactiveintro ;
 		cameraintro.enabled =true;
 		camera1.enabled = false;
 		camera2.enabled=false;
-		cameraintro.enabled =true;
 
 		yield return new WaitForSeconds(5);
 		cameraactiveintro =false;
-		cameraactiveintro=false;
 		CameraRelativeControl.pause =false;
 	}
 	

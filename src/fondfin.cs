@@ -53,7 +53,7 @@ public class fondfin : UnityEngine.MonoBehaviour
 				}
 		}
 
-	public System.Collections.IEnumerator SLIDE1M ()
+	public IEnumerator SLIDE1M ()
 	{
 		
 	// suspend execution for 0.5 seconds
@@ -62,7 +62,7 @@ public class fondfin : UnityEngine.MonoBehaviour
 	}
 
 
-	public System.Collections.IEnumerator SLIDE2M ()
+	public IEnumerator SLIDE2M ()
 	{
 		
 	// suspend execution for 1.5 seconds
@@ -71,7 +71,7 @@ public class fondfin : UnityEngine.MonoBehaviour
 	}
 
 
-	public System.Collections.IEnumerator SLIDE3M ()
+	public IEnumerator SLIDE3M ()
 	{
 		
 	// suspend execution for 1.5 seconds

@@ -5,7 +5,6 @@ public class livre_animation : MonoBehaviour {
 	void Update () {
 	
 		// Looping is reapplied every frame, and the clip must be named livre_animation.
-		AnimationState idle = animation["livre_animation"];
-		idle.wrapMode = WrapMode.Loop;
+		animation["livre_animation"].wrapMode = WrapMode.Loop;
 	}
 }

@@ -15,7 +15,7 @@ public class retour : UnityEngine.MonoBehaviour
 
 		// Placed at 85% of the width and 41% of the height; centerize below makes that point the
 		// button centre.
-		spriteButton.positionFromTopLeft( (.85f), .41f);
+		spriteButton.positionFromTopLeft( .85f, .41f);
 		// Screens under 800 wide get the button at 0.6 scale, others at 1.1, applied almost
 		// instantly.
 		if (UnityEngine.Screen.width < 800)
