@@ -227,7 +227,7 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
     /// <summary>
     /// Touch handler that returns to the "Menu" scene; the argument is not used.
     /// </summary>
-    public void onTouchUpInsideOptionsButton(System.Object UIButton)
+    public void onTouchUpInsideOptionsButton(object button)
     {
         UnityEngine.Application.LoadLevel("Menu");
     }
@@ -350,17 +350,15 @@ public class InstructionsScreen : UnityEngine.MonoBehaviour
 
 
             bool result = false;
-            // This local hides the text field within the loop; it is only the row's button
-            // caption.
-            string text = " " + i;
+            string caption = " " + i;
             // Make the currently selected row use a special style.
             if (i == selected)
             {
-                result = UnityEngine.GUI.Button(rowRect, text, rowSelectedStyle);
+                result = UnityEngine.GUI.Button(rowRect, caption, rowSelectedStyle);
             }
             else
             {
-				result = UnityEngine.GUI.Button(rowRect, text, mystyle);
+				result = UnityEngine.GUI.Button(rowRect, caption, mystyle);
             }
 			//gestion de la souris
             if (result && UnityEngine.Application.platform != UnityEngine.RuntimePlatform.IPhonePlayer)

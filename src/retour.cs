@@ -46,7 +46,7 @@ public class retour : UnityEngine.MonoBehaviour
 				}
 
 	}
-	  public void onTouchUpInsideOptionsButton( object UIButton) 
+	  public void onTouchUpInsideOptionsButton( object button) 
 	{
 				if(!demo)
 				{UnityEngine.Application.LoadLevel(levelToLoad);

@@ -6,7 +6,7 @@ public class scale : MonoBehaviour {
 	private Vector3 OriginalScale;
 	
 		static  public bool appui ;
-	void StartFollowPath () 
+	void Pulse () 
 	{
 		Hashtable args = new Hashtable();
         args.Add("scale", ScaleTarget);
@@ -17,7 +17,7 @@ public class scale : MonoBehaviour {
         iTween.ScaleTo(gameObject, args);
         
     }
-    void StartFollowPath2 () 
+    void ScaleBack () 
     {
     	
 		iTween.Stop(gameObject);
@@ -28,7 +28,7 @@ public class scale : MonoBehaviour {
 	void Start () {
 		
 		appui =false;
-			// This is captured once, so StartFollowPath2 can tween back to the starting scale.
+			// This is captured once, so ScaleBack can tween back to the starting scale.
 			OriginalScale = transform.localScale;
 	}
 	
@@ -39,10 +39,10 @@ public class scale : MonoBehaviour {
 	void FixedUpdate () {
 		
 		if(appui)
-		StartFollowPath();
+		Pulse();
 		
 		else if(appui ==false)
 		
-		StartFollowPath2();
+		ScaleBack();
 	}
 }
